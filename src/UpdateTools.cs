@@ -1844,6 +1844,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
 
         private void buttonMinimize_Click(object sender, EventArgs e)
         {
+            this.WindowState = FormWindowState.Minimized;
         }
 
         private void buttonCancle_Click(object sender, EventArgs e)

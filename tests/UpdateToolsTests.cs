@@ -119,6 +119,19 @@ namespace S3UpdateTools.Tests
         }
 
         [Fact]
+        public void MinimizeButtonMinimizesTheWindow()
+        {
+            using (UpdateTools form = new UpdateTools())
+            {
+                form.Show();
+                Application.DoEvents();
+
+                Find<Button>(form, "buttonMinimize").PerformClick();
+                PumpUntil(() => form.WindowState == FormWindowState.Minimized);
+            }
+        }
+
+        [Fact]
         public void ChoosingTheRootShowsTheSummaryAndBackReturnsToStepOne()
         {
             using (UpdateTools form = new UpdateTools())
