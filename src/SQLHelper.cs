@@ -12,13 +12,8 @@ namespace GalbeniaERP.UpgradePackage
 
         public SQLHelper(string server, string user, string password, string database)
         {
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-            builder.Password = password ?? "";
-            builder.PersistSecurityInfo = true;
-            builder.UserID = user ?? "";
-            builder.InitialCatalog = database ?? "";
-            builder.DataSource = server ?? "";
-            _connectionString = builder.ConnectionString;
+            // 与 OpenConnection 相同的 SQL 登录连接串
+            _connectionString = S3UpdateTools.UpdateTools.ConnectionString(server, user, password, database);
         }
 
         /// <summary>

@@ -554,7 +554,7 @@ namespace S3UpdateTools
         #endregion
 
         #region 数据库连接
-        private static string ConnectionString(string sLocalServer, string sUserName, string sPwd, string sCatalog)
+        internal static string ConnectionString(string sLocalServer, string sUserName, string sPwd, string sCatalog)
         {
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
             // SqlConnectionStringBuilder rejects null property values, so nulls become empty
