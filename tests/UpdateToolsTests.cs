@@ -151,6 +151,8 @@ namespace S3UpdateTools.Tests
         [Fact]
         public void UpgradeCopiesTheProgramAndReportsSuccess()
         {
+            string log = Path.Combine(ToolDir, "logs", DateTime.Now.ToString("yyyyMMdd") + ".txt");
+            File.Delete(log);
             PlaceIisReset();
             Directory.CreateDirectory(ToolDir + "Program/sub");
             Directory.CreateDirectory(ToolDir + "Sql");
@@ -171,8 +173,7 @@ namespace S3UpdateTools.Tests
             Assert.Equal("page", File.ReadAllText(Path.Combine(_target, "sub", "page.aspx")));
             Assert.Equal("kept", File.ReadAllText(Path.Combine(_target, "only.txt")));
             Assert.Equal("<configuration />", File.ReadAllText(Path.Combine(_target, "Web.config")));
-            string log = File.ReadAllText(Path.Combine(ToolDir, "logs", DateTime.Now.ToString("yyyyMMdd") + ".txt"));
-            Assert.Contains("程序升级结果：程序升级成功！", log);
+            Assert.Contains("程序升级结果：程序升级成功！", File.ReadAllText(log));
             Assert.False(Directory.Exists(ToolDir + "Sql"));
         }
 
