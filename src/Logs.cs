@@ -15,7 +15,14 @@ namespace S3UpdateTools
         /// </summary>
         public static void Info(string message, string kind)
         {
-            Write(kind, message);
+            DateTime now = DateTime.Now;
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs");
+            lock (_lock)
+            {
+                Directory.CreateDirectory(dir);
+                File.AppendAllText(Path.Combine(dir, kind + now.ToString("yyyyMMdd") + ".txt"),
+                    now.ToString("yyyy-MM-dd HH:mm:ss ") + message + Environment.NewLine);
+            }
         }
 
         /// <summary>
@@ -23,19 +30,7 @@ namespace S3UpdateTools
         /// </summary>
         public static void Error(string message, Exception ex)
         {
-            Write("", message + Environment.NewLine + ex);
-        }
-
-        static void Write(string kind, string text)
-        {
-            DateTime now = DateTime.Now;
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs");
-            lock (_lock)
-            {
-                Directory.CreateDirectory(dir);
-                File.AppendAllText(Path.Combine(dir, kind + now.ToString("yyyyMMdd") + ".txt"),
-                    now.ToString("yyyy-MM-dd HH:mm:ss ") + text + Environment.NewLine);
-            }
+            Info(message + Environment.NewLine + ex, "");
         }
     }
 }

@@ -33,13 +33,13 @@ namespace GalbeniaERP.UpgradePackage
         /// <summary>
         /// 执行不返回结果的语句
         /// </summary>
-        public int ExcuteNonSql(string sql)
+        public void ExcuteNonSql(string sql)
         {
             using (SqlConnection conn = new SqlConnection(_connectionString))
             using (SqlCommand cmd = new SqlCommand(sql, conn))
             {
                 conn.Open();
-                return cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
         }
     }
