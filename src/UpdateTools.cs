@@ -1593,8 +1593,9 @@ DROP TABLE #LastDbName", VersionInfo.Version);
         {
 
             // Each call holds the calling thread for 400 ms so the text can be read. In the sqlcmd
-            // path, a database whose nine scripts all succeed makes 21 calls, about 8.4 s.
-            this.UpdateMessageLab.Text = message;
+            // path, a database whose nine scripts all succeed makes 21 calls, about 8.4 s. The
+            // label is set on the UI thread, as the callers run on the worker.
+            this.UpdateMessageLab.Invoke(new Action(() => this.UpdateMessageLab.Text = message));
             System.Threading.Thread.Sleep(400);
         }
         private bool Copy(string source, string dest)

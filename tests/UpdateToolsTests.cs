@@ -43,6 +43,8 @@ namespace S3UpdateTools.Tests
             // FirstNext checks the upper-cased root for PROGRAM; the copy goes to Program.
             Directory.CreateDirectory(Path.Combine(_work, "S3", "PROGRAM"));
             Environment.CurrentDirectory = _work;
+            // As under a debugger: a control used off the thread that made it throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
         }
 
         public void Dispose()
