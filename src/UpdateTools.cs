@@ -788,7 +788,6 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                 }
                 else
                 {
-                    DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory.ToString(), AppDomain.CurrentDomain.BaseDirectory.ToString() + "Sql");
                     e.Cancel = true;
                 }
 

@@ -120,6 +120,40 @@ namespace S3UpdateTools.Tests
             }
         }
 
+        // Answers the next message box with Cancel once it is shown.
+        static void AnswerCancel(Form form)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open != form)
+                    {
+                        timer.Stop();
+                        open.CancelButton.PerformClick();
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void ClosingAndStayingKeepsTheScripts()
+        {
+            Directory.CreateDirectory(ToolDir + "Sql");
+            using (UpdateTools form = new UpdateTools())
+            {
+                form.Show();
+                Application.DoEvents();
+
+                AnswerCancel(form);
+                form.Close();
+
+                Assert.True(form.Visible);
+            }
+            Assert.True(Directory.Exists(ToolDir + "Sql"));
+        }
+
         [Fact]
         public void MinimizeButtonMinimizesTheWindow()
         {
