@@ -1511,6 +1511,11 @@ DROP TABLE #LastDbName", VersionInfo.Version);
             {
                 Logs.Error("-------------升级失败-------------" + ex.Message, ex);
                 _updateResult = false;
+                // The exception skipped the restart above, so IIS is started again here.
+                if (this.UpdateProCheckBox.Checked && OperateIIS(1))
+                {
+                    Logs.Info("IIS启动成功！", "");
+                }
             }
         }
         /// <summary>

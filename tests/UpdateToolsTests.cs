@@ -213,6 +213,26 @@ namespace S3UpdateTools.Tests
             Assert.False(Directory.Exists(ToolDir + "Sql"));
         }
 
+        // The database box is hidden in this build, so the test ticks it. The test host's config has
+        // no ExcuteType, so the database step throws after IIS stopped.
+        [Fact]
+        public void UpgradeStartsIisAgainWhenTheDatabaseStepThrows()
+        {
+            string log = Path.Combine(ToolDir, "logs", DateTime.Now.ToString("yyyyMMdd") + ".txt");
+            File.Delete(log);
+            PlaceIisReset();
+            Directory.CreateDirectory(ToolDir + "Program");
+
+            using (UpdateTools form = new UpdateTools())
+            {
+                ToStepFour(form);
+                Find<CheckBox>(form, "UpdateDBCheckBox").Checked = true;
+                StartUpgrade(form);
+            }
+            Assert.Contains("升级失败", File.ReadAllText(log));
+            Assert.Contains("IIS启动成功！", File.ReadAllText(log));
+        }
+
         [Fact]
         public void UpgradeCopiesNothingWhenIisDoesNotStop()
         {
