@@ -915,8 +915,8 @@ DROP TABLE #LastDbName", VersionInfo.Version);
             {
                 // A failed backup removes that database from the upgrade list, so it is not
                 // upgraded without its backup. The exception also ends the loop, so databases
-                // after it in backupDBNames are not backed up.
-                updateDBNames.RemoveAll(x => x.DbName == curdbname);
+                // after it in backupDBNames are not backed up, and they are removed too.
+                updateDBNames.RemoveAll(x => x.DbName == curdbname || backupDBNames.IndexOf(x.DbName) > backupDBNames.IndexOf(curdbname));
                 bgwWorker.ReportProgress(progressBar.Value + _process);
                 this.ShowMessage(string.Format("数据库{0}备份失败，不会进行升级操作，完成后请到日志中查看具体原因！", curdbname));
                 Logs.Error(string.Format("-------------数据库{0}备份失败-------------" + ex.Message, curdbname), ex);
@@ -942,6 +942,8 @@ DROP TABLE #LastDbName", VersionInfo.Version);
             _process = (55 / (updateDBNames.Count + masterDBNames.Count));
 
             string dbname = "";
+            // Every master has to succeed for the master upgrade to count as successful.
+            _updateMasterDbResult = true;
             try
             {
                 foreach (string masterdbname in masterDBNames)
@@ -949,15 +951,16 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                     dbname = masterdbname;
                     Logs.Info($"-------------开始升级主库{masterdbname}-------------", "");
 
-                    _updateMasterDbResult = ExecuteSqlCmd(scriprpath, masterdbname, UpdateType.UpdateData);
+                    bool masterResult = ExecuteSqlCmd(scriprpath, masterdbname, UpdateType.UpdateData);
+                    _updateMasterDbResult = _updateMasterDbResult && masterResult;
 
                     // Progress advances only for masters whose script succeeded. Every master runs
                     // the same UpdateMaster.sql.
-                    if (_updateMasterDbResult)
+                    if (masterResult)
                     {
                         this.bgwWorker.ReportProgress(progressBar.Value + _process);//传一个int值过去
                     }
-                    Logs.Info($"------------- 主库{masterdbname}升级{(_updateMasterDbResult ? "成功" : "失败")}-------------", "");
+                    Logs.Info($"------------- 主库{masterdbname}升级{(masterResult ? "成功" : "失败")}-------------", "");
                     Logs.Info(scriprpath, "");
                 }
             }
@@ -1020,6 +1023,9 @@ DROP TABLE #LastDbName", VersionInfo.Version);
 
                     bool updateResult10 = ExecuteSqlCmd(scriprpath10, updatedbname.DbName, UpdateType.UpdateAc);
 
+                    // _updateDbResult holds this database's result while it is reported, and the
+                    // result of the databases before it is kept in earlierResult.
+                    bool earlierResult = _updateDbResult;
                     _updateDbResult = updateResult1 & updateResult2 & updateResult8 &
                         updateResult9 & updateResult3 & updateResult6 & updateResult5 & updateResult7 & updateResult10;
                     // UpdateSysData runs even when a script failed, and it can only turn
@@ -1029,6 +1035,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                     this.bgwWorker.ReportProgress(progressBar.Value + _process);//传一个int值过去
                     this.ShowMessage($"业务库{updatedbname.DbName}升级{(_updateDbResult ? "成功" : "失败")}");
                     Logs.Info(str1, "");
+                    _updateDbResult = _updateDbResult && earlierResult;
                 }
                 this.bgwWorker.ReportProgress(90);//传一个int值过去
                 this.ShowMessage("升级业务库完成，正在准备数据...");
@@ -1049,19 +1056,21 @@ DROP TABLE #LastDbName", VersionInfo.Version);
             _process = (55 / (updateDBNames.Count + masterDBNames.Count));
 
             string dbname = "";
+            _updateMasterDbResult = true;
             try
             {
                 foreach (string masterdbname in masterDBNames)
                 {
                     dbname = masterdbname;
                     Logs.Info($"-------------开始升级主库{masterdbname}-------------", "");
-                    _updateMasterDbResult = ExecSQLScript(scriprpath, masterdbname, UpdateType.UpdateData);
+                    bool masterResult = ExecSQLScript(scriprpath, masterdbname, UpdateType.UpdateData);
+                    _updateMasterDbResult = _updateMasterDbResult && masterResult;
 
-                    if (_updateMasterDbResult)
+                    if (masterResult)
                     {
                         this.bgwWorker.ReportProgress(progressBar.Value + _process);//传一个int值过去
                     }
-                    Logs.Info($"------------- 主库{masterdbname}升级{(_updateMasterDbResult ? "成功" : "失败")}-------------", "");
+                    Logs.Info($"------------- 主库{masterdbname}升级{(masterResult ? "成功" : "失败")}-------------", "");
                 }
             }
             catch (Exception)
@@ -1099,26 +1108,28 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                     Logs.Info(str, "");
                     // This path runs tables and types with osql, then drop, views, functions and
                     // procedures with sqlcmd, then preset data, data and UpdateAc with osql. The
-                    // order differs from UpdateDatabaseWithSqlCmd.
-                    ExecSQLScript(scriprpath1, updatedbname.DbName, UpdateType.UpdateTable);
-                    ExecSQLScript(scriprpath2, updatedbname.DbName, UpdateType.UpdateType);
-                    ExecuteSqlCmd(scriprpath3, updatedbname.DbName, UpdateType.UpdateDrop);
-                    ExecuteSqlCmd(scriprpath6, updatedbname.DbName, UpdateType.UpdateView);
-                    ExecuteSqlCmd(scriprpath5, updatedbname.DbName, UpdateType.UpdateFuncation);
+                    // order differs from UpdateDatabaseWithSqlCmd. Each step runs even if an
+                    // earlier one failed, and a failed step turns _updateDbResult to false.
+                    _updateDbResult &= ExecSQLScript(scriprpath1, updatedbname.DbName, UpdateType.UpdateTable);
+                    _updateDbResult &= ExecSQLScript(scriprpath2, updatedbname.DbName, UpdateType.UpdateType);
+                    _updateDbResult &= ExecuteSqlCmd(scriprpath3, updatedbname.DbName, UpdateType.UpdateDrop);
+                    _updateDbResult &= ExecuteSqlCmd(scriprpath6, updatedbname.DbName, UpdateType.UpdateView);
+                    _updateDbResult &= ExecuteSqlCmd(scriprpath5, updatedbname.DbName, UpdateType.UpdateFuncation);
 
                     ExecSQL execSQL = new ExecSQL();
                     this.ShowMessage($"数据库 {updatedbname.DbName} 正在升级 存储过程  ");
                     Logs.Info($"------------数据库 {updatedbname.DbName} 开始升级 存储过程 --------------", "");
-                    ExecuteSqlCmd(scriprpath7, updatedbname.DbName, UpdateType.UpdateProcedure);
+                    _updateDbResult &= ExecuteSqlCmd(scriprpath7, updatedbname.DbName, UpdateType.UpdateProcedure);
 
-                    ExecSQLScript(scriprpath8, updatedbname.DbName, UpdateType.UpdateIniData);
-                    ExecSQLScript(scriprpath9, updatedbname.DbName, UpdateType.UpdateData);
+                    _updateDbResult &= ExecSQLScript(scriprpath8, updatedbname.DbName, UpdateType.UpdateIniData);
+                    _updateDbResult &= ExecSQLScript(scriprpath9, updatedbname.DbName, UpdateType.UpdateData);
 
-                    ExecSQLScript(scriprpath10, updatedbname.DbName, UpdateType.UpdateAc);
+                    _updateDbResult &= ExecSQLScript(scriprpath10, updatedbname.DbName, UpdateType.UpdateAc);
 
                     UpdateSysData(updatedbname.DbName, updatedbname.MasterDbName);
-                    // The status shown here comes from _updateDbResult, which this loop changes
-                    // only through UpdateSysData and the catch.
+                    // The status shown here comes from _updateDbResult, which the steps above,
+                    // UpdateSysData and the catch only turn to false, so after a failure it stays
+                    // false for the databases that follow.
                     string str1 = $"------------- 业务库{updatedbname.DbName}升级{(_updateDbResult ? "成功" : "失败")}-------------";
                     this.bgwWorker.ReportProgress(progressBar.Value + _process);//传一个int值过去
                     this.ShowMessage($"业务库{updatedbname.DbName}升级{(_updateDbResult ? "成功" : "失败")}");
@@ -1256,7 +1267,17 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                     string result = p.StandardOutput.ReadToEnd();
                     Logs.Info("------------执行结果：--------------" + result, "");
 
+                    int exitCode = p.ExitCode;
                     p.Close();
+                    // As in ExecuteSqlCmd, a failed statement shows as the SQL Server error header
+                    // (消息, 级别, 状态) in the output, here the -o file, and fails the step.
+                    string output = File.Exists(folderPath) ? File.ReadAllText(folderPath, System.Text.Encoding.GetEncoding("gb2312")) : "";
+                    if (exitCode != 0 || (output.Contains("消息") && output.Contains("级别") && output.Contains("状态")))
+                    {
+                        Logs.Info($"------------数据库 {dbname} 升级 {GetUpdateTypeStr(type)}  失败({result}{output})--------------", "SQL");
+                        _updateDbErrorResult = true;
+                        return false;
+                    }
                     Logs.Info($"------------数据库 {dbname} 升级 {GetUpdateTypeStr(type)} 成功--------------", "");
                     this.ShowMessage($"数据库 {dbname} 升级 {GetUpdateTypeStr(type)}  成功");
                     return true;
