@@ -205,7 +205,6 @@ namespace S3UpdateTools
                     MessageBox.Show(string.Format("由于软件优化并更新了“先进先出”成本的计算规则，【{0}】您有使用该成本算法不能直接升级，请年结存后升级。\n由此带来的不便敬请谅解。", returnStr));
                     return false;
                 }
-                returnStr = "";
 
                 progressBar.Visible = true;
 
@@ -569,8 +568,7 @@ namespace S3UpdateTools
 
         public bool OpenConnection(string sLocalServer, string sUserName, string sPwd, string sCatalog)
         {
-            string sCon = "";
-            sCon = ConnectionString(sLocalServer, sUserName, sPwd, sCatalog);
+            string sCon = ConnectionString(sLocalServer, sUserName, sPwd, sCatalog);
 
             try
             {
@@ -610,7 +608,6 @@ namespace S3UpdateTools
             try
             {
                 p.Start();
-                StreamReader output = p.StandardOutput;
                 p.WaitForExit();
                 intRet = p.ExitCode;
                 p.Close();
@@ -977,7 +974,6 @@ DROP TABLE #LastDbName", VersionInfo.Version);
         void UpdateDatabaseWithSqlCmd()
         {
             this.ShowMessage("开始升级业务库");
-            string scriprpathm = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateMaster.sql");
             string scriprpath1 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateTable.sql");
             string scriprpath2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateType.sql");
             string scriprpath3 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateDrop.sql");
@@ -1016,7 +1012,6 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                     bool updateResult6 = ExecuteSqlCmd(scriprpath6, updatedbname.DbName, UpdateType.UpdateView);
                     bool updateResult5 = ExecuteSqlCmd(scriprpath5, updatedbname.DbName, UpdateType.UpdateFuncation);
 
-                    ExecSQL execSQL = new ExecSQL();
                     this.ShowMessage($"数据库 {updatedbname.DbName} 正在升级 存储过程  ");
                     Logs.Info($"------------数据库 {updatedbname.DbName} 开始升级 存储过程 --------------", "");
                     bool updateResult7 = ExecuteSqlCmd(scriprpath7, updatedbname.DbName, UpdateType.UpdateProcedure);
@@ -1086,7 +1081,6 @@ DROP TABLE #LastDbName", VersionInfo.Version);
         void UpdateDatabaseWithOSql()
         {
             this.ShowMessage("开始升级业务库");
-            string scriprpathm = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateMaster.sql");
             string scriprpath1 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateTable.sql");
             string scriprpath2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateType.sql");
             string scriprpath3 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateDrop.sql");
@@ -1116,7 +1110,6 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                     _updateDbResult &= ExecuteSqlCmd(scriprpath6, updatedbname.DbName, UpdateType.UpdateView);
                     _updateDbResult &= ExecuteSqlCmd(scriprpath5, updatedbname.DbName, UpdateType.UpdateFuncation);
 
-                    ExecSQL execSQL = new ExecSQL();
                     this.ShowMessage($"数据库 {updatedbname.DbName} 正在升级 存储过程  ");
                     Logs.Info($"------------数据库 {updatedbname.DbName} 开始升级 存储过程 --------------", "");
                     _updateDbResult &= ExecuteSqlCmd(scriprpath7, updatedbname.DbName, UpdateType.UpdateProcedure);
@@ -1671,8 +1664,6 @@ DROP TABLE #LastDbName", VersionInfo.Version);
         {
             try
             {
-                DirectoryInfo sourceInfo = new DirectoryInfo(source);
-
                 // A missing source is not an error: nothing is copied and true is returned.
                 if (File.Exists(source))
                 {
