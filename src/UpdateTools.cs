@@ -70,7 +70,7 @@ namespace S3UpdateTools
             if (folder.ShowDialog() == DialogResult.OK)
             {
                 DirectoryInfo sourceInfo = new DirectoryInfo(folder.SelectedPath);
-                FilePathTxt.Text = sourceInfo.FullName.ToString();
+                FilePathTxt.Text = sourceInfo.FullName;
             }
         }
 
@@ -261,9 +261,9 @@ namespace S3UpdateTools
                         string webID = entry.Name;
                         Logs.Info($"IIS://localhost/W3SVC/{webID}/ROOT/{comment}", "");
                         //显示结点名称和获得这个结点的路径　 
-                        Logs.Info("dir Path=" + entry.Path.ToString().ToUpper(), "");
-                        Logs.Info("dir website physicalpath=" + IISWorker.GetWebsitePhysicalPath(entry).ToString().ToUpper(), "");
-                        if (filepath.Equals(IISWorker.GetWebsitePhysicalPath(entry).ToString().ToUpper()))
+                        Logs.Info("dir Path=" + entry.Path.ToUpper(), "");
+                        Logs.Info("dir website physicalpath=" + IISWorker.GetWebsitePhysicalPath(entry).ToUpper(), "");
+                        if (filepath.Equals(IISWorker.GetWebsitePhysicalPath(entry).ToUpper()))
                         {
                             return true;
                         }
@@ -342,7 +342,7 @@ namespace S3UpdateTools
                     if (entry.SchemaClassName.Equals("IIsWebServer", StringComparison.OrdinalIgnoreCase))
                     {
                         Logs.Info("GetWebsitePhysicalPath=" + IISWorker.GetWebsitePhysicalPath(entry) + ",如果等于" + filepath + "则check成功", "");
-                        if (filepath.Equals(IISWorker.GetWebsitePhysicalPath(entry).ToString().ToUpper()))
+                        if (filepath.Equals(IISWorker.GetWebsitePhysicalPath(entry).ToUpper()))
                         {
                             return true;
                         }
@@ -480,11 +480,11 @@ namespace S3UpdateTools
             {
                 if (i == _currentStepIndex)
                 {
-                    (this.Controls.Find("setup" + i.ToString(), false)[0] as Panel).Visible = true;
+                    this.Controls.Find("setup" + i.ToString(), false)[0].Visible = true;
                 }
                 else
                 {
-                    (this.Controls.Find("setup" + i.ToString(), false)[0] as Panel).Visible = false;
+                    this.Controls.Find("setup" + i.ToString(), false)[0].Visible = false;
                 }
             }
 
@@ -523,7 +523,7 @@ namespace S3UpdateTools
                 DataRow dr = tmp.NewRow();
                 dr["IsUpdate"] = 1;
                 // IsUpdate is always 1 because only databases chosen for upgrade are in this list.
-                dr["IsBackUp"] = backupDBNames.Contains(entity.DbName.ToString()) ? 1 : 0;
+                dr["IsBackUp"] = backupDBNames.Contains(entity.DbName) ? 1 : 0;
                 dr["DbName"] = entity.DbName;
                 // Relies on updateAccountNames having the same order and length as updateDBNames.
                 dr["AccountName"] = updateAccountNames[i];
@@ -540,13 +540,13 @@ namespace S3UpdateTools
             {
                 if (MessageBox.Show("程序升级中，如果取消升级将会失败！是否继续？", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory.ToString(), AppDomain.CurrentDomain.BaseDirectory.ToString() + "Sql");
+                    DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.BaseDirectory + "Sql");
                     Application.ExitThread();
                 }
             }
             else if (_currentStepIndex == 5)
             {
-                DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory.ToString(), AppDomain.CurrentDomain.BaseDirectory.ToString() + "Sql");
+                DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.BaseDirectory + "Sql");
                 Application.ExitThread();
             }
         }
@@ -781,7 +781,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                 if (MessageBox.Show("程序升级中，如果取消升级将会失败！是否继续？", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
                     Application.ExitThread();
-                    DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory.ToString(), AppDomain.CurrentDomain.BaseDirectory.ToString() + "Sql");
+                    DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.BaseDirectory + "Sql");
                 }
                 else
                 {
@@ -931,8 +931,8 @@ DROP TABLE #LastDbName", VersionInfo.Version);
         {
             this.ShowMessage("开始升级主库");
             Logs.Info("文件路径", "");
-            Logs.Info(AppDomain.CurrentDomain.BaseDirectory.ToString(), "");
-            string scriprpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateMaster.sql");
+            Logs.Info(AppDomain.CurrentDomain.BaseDirectory, "");
+            string scriprpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\UpdateMaster.sql");
             Logs.Info(scriprpath, "");
             // Master and account upgrades share 55 points. Example: 2 masters and 3 account
             // databases give 55 / 5 = 11 per database.
@@ -974,15 +974,15 @@ DROP TABLE #LastDbName", VersionInfo.Version);
         void UpdateDatabaseWithSqlCmd()
         {
             this.ShowMessage("开始升级业务库");
-            string scriprpath1 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateTable.sql");
-            string scriprpath2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateType.sql");
-            string scriprpath3 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateDrop.sql");
-            string scriprpath5 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateFun.sql");
-            string scriprpath6 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateView.sql");
-            string scriprpath7 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdatePro.sql");
-            string scriprpath8 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateData.sql");
-            string scriprpath9 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\Update.sql");
-            string scriprpath10 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "Sql\\UpdateAc.sql");
+            string scriprpath1 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\UpdateTable.sql");
+            string scriprpath2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\UpdateType.sql");
+            string scriprpath3 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\UpdateDrop.sql");
+            string scriprpath5 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\UpdateFun.sql");
+            string scriprpath6 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\UpdateView.sql");
+            string scriprpath7 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\UpdatePro.sql");
+            string scriprpath8 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\UpdateData.sql");
+            string scriprpath9 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\Update.sql");
+            string scriprpath10 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql\\UpdateAc.sql");
 
             string dbname = "";
             try
@@ -1047,7 +1047,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
         void UpdateMasterDatabaseWithOSql()
         {
             this.ShowMessage("开始升级主库");
-            string scriprpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateMaster.sql");
+            string scriprpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\UpdateMaster.sql");
             _process = (55 / (updateDBNames.Count + masterDBNames.Count));
 
             string dbname = "";
@@ -1081,15 +1081,15 @@ DROP TABLE #LastDbName", VersionInfo.Version);
         void UpdateDatabaseWithOSql()
         {
             this.ShowMessage("开始升级业务库");
-            string scriprpath1 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateTable.sql");
-            string scriprpath2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateType.sql");
-            string scriprpath3 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateDrop.sql");
-            string scriprpath5 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateFun.sql");
-            string scriprpath6 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateView.sql");
-            string scriprpath7 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdatePro.sql");
-            string scriprpath8 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateData.sql");
-            string scriprpath9 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\Update.sql");
-            string scriprpath10 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), @"Sql\UpdateAc.sql");
+            string scriprpath1 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\UpdateTable.sql");
+            string scriprpath2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\UpdateType.sql");
+            string scriprpath3 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\UpdateDrop.sql");
+            string scriprpath5 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\UpdateFun.sql");
+            string scriprpath6 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\UpdateView.sql");
+            string scriprpath7 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\UpdatePro.sql");
+            string scriprpath8 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\UpdateData.sql");
+            string scriprpath9 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\Update.sql");
+            string scriprpath10 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Sql\UpdateAc.sql");
 
             string dbname = "";
             try
@@ -1225,7 +1225,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                 string Password = PWDTxt.Text.Trim();  //SQL密码
                 // Each run writes osql output to its own file, for example
                 // logs\UpdateTable_<guid>.txt, so repeated steps never overwrite each other.
-                string folderPath = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "logs\\"), type.ToString() + "_" + Guid.NewGuid() + ".txt");
+                string folderPath = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs\\"), type.ToString() + "_" + Guid.NewGuid() + ".txt");
 
 
                 Logs.Info($"------------数据库 {dbname} 开始升级 {GetUpdateTypeStr(type)} --------------", "");
@@ -1236,7 +1236,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
 
                     Process p = new Process();
 
-                    string cmdPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "osql.exe");
+                    string cmdPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "osql.exe");
                     // -n drops osql's line numbering and prompts, and -o sends all output to the
                     // file above instead of standard output.
                     string arg = " -S " + QuoteArg(Server) + " -U " + QuoteArg(User) + " -P " + QuoteArg(Password) +
@@ -1333,7 +1333,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                             if (ex.Data != null)
                             {
                                 sbErr.AppendLine(ex.Data);
-                                Logs.Info($"------------数据库 {dbname} 升级 {GetUpdateTypeStr(type)}  失败({ex.Data.ToString()})--------------", "");
+                                Logs.Info($"------------数据库 {dbname} 升级 {GetUpdateTypeStr(type)}  失败({ex.Data})--------------", "");
 
                             }
                         };
@@ -1473,8 +1473,8 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                         // Web.config is copied from this tool's folder first, and the && means the
                         // Program tree is copied only if that succeeded. A Web.config inside the
                         // source Program folder is copied afterwards and replaces it.
-                        _updateProResult = this.CopyFile(AppDomain.CurrentDomain.BaseDirectory.ToString() + "Web.config", this.FilePathTxt.Text + "\\Program\\Web.config");
-                        _updateProResult = _updateProResult && this.Copy(AppDomain.CurrentDomain.BaseDirectory.ToString() + "Program", this.FilePathTxt.Text + "\\Program");
+                        _updateProResult = this.CopyFile(AppDomain.CurrentDomain.BaseDirectory + "Web.config", this.FilePathTxt.Text + "\\Program\\Web.config");
+                        _updateProResult = _updateProResult && this.Copy(AppDomain.CurrentDomain.BaseDirectory + "Program", this.FilePathTxt.Text + "\\Program");
                         Logs.Info($"升级程序{(_updateProResult ? "成功" : "失败")}！", "");
                         this.ShowMessage("程序升级完成");
 
@@ -1604,7 +1604,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                             "   数据库升级结果：" + this.DbUpdateResult.Text, "");
             // The Sql folder with the upgrade scripts is deleted after every run, so running again
             // needs the scripts put back.
-            DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory.ToString(), AppDomain.CurrentDomain.BaseDirectory.ToString() + "Sql");
+            DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.BaseDirectory + "Sql");
         }
 
         public void ShowMessage(string message)
@@ -1820,7 +1820,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                 // logs\\yyyyMMdd.txt under the tool folder; Windows treats the doubled separator
                 // as one. A missing file throws, and that is ignored.
                 string time = cala.ToString(@"\\yyyyMMdd");
-                System.Diagnostics.Process.Start(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory.ToString(), @"logs\" + time + ".txt"));
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"logs\" + time + ".txt"));
             }
             catch (Exception)
             {
@@ -1834,7 +1834,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                 DateTime cala = DateTime.Now;
                 string time = cala.ToString(@"yyyyMMdd");
                 // Opens SQL<yyyyMMdd>.txt under logs. Failures to open it are ignored.
-                System.Diagnostics.Process.Start(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory.ToString(), @"logs\\SQL" + time + ".txt"));
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"logs\\SQL" + time + ".txt"));
             }
             catch (Exception)
             {
