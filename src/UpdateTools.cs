@@ -1551,7 +1551,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
             buttonCancle.Enabled = true;
 
             // The result page reuses BtnCancel as the finish button, moved to where BtnNext was.
-            BtnCancel.Location = new Point(288, 318);
+            BtnCancel.Location = BtnNext.Location;
             BtnCancel.Text = "完成";
             setSetupLb();
             if (UpdateProCheckBox.Checked == false)
