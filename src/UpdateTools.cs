@@ -1145,13 +1145,13 @@ DROP TABLE #LastDbName", VersionInfo.Version);
             // lines (lines of only spaces are kept) and ends every kept line with CRLF.
             if (!File.Exists(varFileName)) { return ""; }
 
-            StreamReader sw = new StreamReader(varFileName, System.Text.Encoding.Default);
+            StreamReader reader = new StreamReader(varFileName, System.Text.Encoding.Default);
             string resultSql = "";
 
             string rowValue = "";//临时记录每行值
-            while (sw.Peek() > -1)
+            while (reader.Peek() > -1)
             {
-                rowValue = sw.ReadLine();
+                rowValue = reader.ReadLine();
 
                 if (rowValue != "")
                 {
@@ -1159,7 +1159,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                     resultSql += "\r\n";
                 }
             }
-            sw.Close();
+            reader.Close();
             return resultSql;
 
         }
@@ -1225,7 +1225,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                 string Password = PWDTxt.Text.Trim();  //SQL密码
                 // Each run writes osql output to its own file, for example
                 // logs\UpdateTable_<guid>.txt, so repeated steps never overwrite each other.
-                string folderPath = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs\\"), type.ToString() + "_" + Guid.NewGuid() + ".txt");
+                string outputFile = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs\\"), type.ToString() + "_" + Guid.NewGuid() + ".txt");
 
 
                 Logs.Info($"------------数据库 {dbname} 开始升级 {GetUpdateTypeStr(type)} --------------", "");
@@ -1240,7 +1240,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                     // -n drops osql's line numbering and prompts, and -o sends all output to the
                     // file above instead of standard output.
                     string arg = " -S " + QuoteArg(Server) + " -U " + QuoteArg(User) + " -P " + QuoteArg(Password) +
-                        " -d " + QuoteArg(dbname) + " -i \"" + scriprpath + "\" -n -o " + QuoteArg(folderPath);
+                        " -d " + QuoteArg(dbname) + " -i \"" + scriprpath + "\" -n -o " + QuoteArg(outputFile);
 
                     p.StartInfo.FileName = cmdPath;
 
@@ -1264,7 +1264,7 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                     p.Close();
                     // As in ExecuteSqlCmd, a failed statement shows as the SQL Server error header
                     // (消息, 级别, 状态) in the output, here the -o file, and fails the step.
-                    string output = File.Exists(folderPath) ? File.ReadAllText(folderPath, System.Text.Encoding.GetEncoding("gb2312")) : "";
+                    string output = File.Exists(outputFile) ? File.ReadAllText(outputFile, System.Text.Encoding.GetEncoding("gb2312")) : "";
                     if (exitCode != 0 || (output.Contains("消息") && output.Contains("级别") && output.Contains("状态")))
                     {
                         Logs.Info($"------------数据库 {dbname} 升级 {GetUpdateTypeStr(type)}  失败({result}{output})--------------", "SQL");
@@ -1322,18 +1322,18 @@ DROP TABLE #LastDbName", VersionInfo.Version);
                         StringBuilder sbOut = new StringBuilder();
                         StringBuilder sbErr = new StringBuilder();
                         //异步读取标志窗口字符串
-                        p.OutputDataReceived += (sender, ex) =>
+                        p.OutputDataReceived += (sender, e) =>
                         {
-                            if (ex.Data != null) sbOut.AppendLine(ex.Data);
+                            if (e.Data != null) sbOut.AppendLine(e.Data);
                         };
                         //异步读取标识窗口错误信息字符串
 
-                        p.ErrorDataReceived += (sender, ex) =>
+                        p.ErrorDataReceived += (sender, e) =>
                         {
-                            if (ex.Data != null)
+                            if (e.Data != null)
                             {
-                                sbErr.AppendLine(ex.Data);
-                                Logs.Info($"------------数据库 {dbname} 升级 {GetUpdateTypeStr(type)}  失败({ex.Data})--------------", "");
+                                sbErr.AppendLine(e.Data);
+                                Logs.Info($"------------数据库 {dbname} 升级 {GetUpdateTypeStr(type)}  失败({e.Data})--------------", "");
 
                             }
                         };
